@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using Xunit;
 
 namespace Scarambling.Tests
@@ -11,8 +13,17 @@ namespace Scarambling.Tests
 
         public GameTests() { Console.SetOut(TextWriter.Synchronized(screen)); }
 
+        // The word whose letters Page2's five buttons show, tapped letter by letter.
+        static void TapWord(Phone phone)
+        {
+            var letters = phone.Screen().Split('\n').Select(l => l.Trim()).Where(l => l.Length == 3 && l[0] == '[').Select(l => l[1]);
+            string word = new[] { "BETWEEN", "MESSAGE", "EXALT", "DOUSE", "PIANO" }.Single(w => !w.Except(letters).Any());
+            foreach (char letter in word)
+                phone.Input("tap " + letter);
+        }
+
         [Fact]
-        public void StartsOnTheMainPageWhoseHelpShowsHowToPlay()
+        public void StartsOnTheMainPageWhoseHelpShowsHowToPlayAndStartsTheGame()
         {
             var phone = new Phone();
             Assert.IsType<MainPage>(phone.Page);
@@ -21,7 +32,30 @@ namespace Scarambling.Tests
             phone.Input("tap Help");
             Assert.IsType<Page3>(phone.Page);
             Assert.Contains("How to play", phone.Screen());
-            Assert.Contains("[Start]", phone.Screen());
+            phone.Input("tap Start");
+            Assert.IsType<Page1>(phone.Page);
+        }
+
+        [Fact]
+        public void ALevelStartsTheWordRoundWhoseWordLeadsOnAndAWrongOneIsCleared()
+        {
+            var phone = new Phone();
+            phone.Input("tap Play");
+            Assert.IsType<Page1>(phone.Page);
+            phone.Input("tap Hard");
+            Assert.IsType<Page2>(phone.Page);
+            Thread.Sleep(1500);
+            Assert.Contains("Time left:\n19\n", phone.Screen().Replace("\r", ""));
+
+            phone.Input("tap " + phone.Screen().Split('\n')[2].Trim()[1]);
+            phone.Input("tap Submit");
+            Assert.Contains("wrong answer", screen.ToString());
+            Assert.Contains("[Submit]\n\n", phone.Screen().Replace("\r", ""));
+
+            TapWord(phone);
+            phone.Input("tap Submit");
+            Assert.IsType<Page4>(phone.Page);
+            phone.Input("back");
         }
     }
 }
