@@ -24,7 +24,7 @@ namespace Scarambling
 
         private void PhoneApplicationPage_Loaded(object sender, RoutedEventArgs e)
         {
-            if (NavigationContext.QueryString.TryGetValue("value", out value2))
+            if (NavigationContext.QueryString.TryGetValue("passvalue1", out value2))
             {
                 t3 = new DispatcherTimer();
                 t3.Interval = new TimeSpan(0, 0, 1);

@@ -22,6 +22,12 @@ namespace Scarambling.Tests
                 phone.Input("tap " + letter);
         }
 
+        static void Navigate(string uri)
+        {
+            var app = (App)System.Windows.Application.Current;
+            lock (app) app.RootFrame.Navigate(new Uri(uri, UriKind.Relative));
+        }
+
         [Fact]
         public void StartsOnTheMainPageWhoseHelpShowsHowToPlayAndStartsTheGame()
         {
@@ -56,6 +62,47 @@ namespace Scarambling.Tests
             phone.Input("tap Submit");
             Assert.IsType<Page4>(phone.Page);
             phone.Input("back");
+        }
+
+        [Fact]
+        public void TheSentenceRoundIsWonByItsAdjectiveAndHomeLeadsToTheMainPage()
+        {
+            var phone = new Phone();
+            phone.Input("tap Play");
+            phone.Input("tap Easy");
+            TapWord(phone);
+            phone.Input("tap Submit");
+            string adjective = new[] { "caffeinated", "proud", "likes", "reading" }.Single(phone.Screen().Contains);
+
+            phone.Input("type quickly");
+            phone.Input("tap Submit");
+            Assert.Contains("wrong answer", screen.ToString());
+            Assert.IsType<Page4>(phone.Page);
+
+            phone.Input("type " + adjective);
+            phone.Input("tap Submit");
+            Assert.IsType<Page5>(phone.Page);
+            Assert.Contains("Congratulations!", phone.Screen());
+            phone.Input("tap Home");
+            Assert.IsType<MainPage>(phone.Page);
+        }
+
+        [Fact]
+        public void EachRoundsCountdownReachingZeroLosesTheGameAndReturnsToTheMainPage()
+        {
+            var phone = new Phone();
+            Navigate("/Page2.xaml?passvalue1=2");
+            Thread.Sleep(2500);
+            Assert.Contains("Oops! Time up \n You lost the game", screen.ToString());
+            Assert.IsType<MainPage>(phone.Page);
+
+            Navigate("/Page2.xaml?passvalue1=2");
+            TapWord(phone);
+            phone.Input("tap Submit");
+            Thread.Sleep(1000);
+            Assert.IsType<Page4>(phone.Page);
+            Thread.Sleep(1500);
+            Assert.IsType<MainPage>(phone.Page);
         }
     }
 }
