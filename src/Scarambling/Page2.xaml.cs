@@ -200,6 +200,11 @@ namespace Scarambling
             NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
         }
 
+        protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
+        {
+            t1.Stop();
+        }
+
 
     }
 }

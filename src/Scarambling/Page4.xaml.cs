@@ -107,5 +107,10 @@ namespace Scarambling
         {
             NavigationService.Navigate(new Uri("/MainPage.xaml", UriKind.Relative));
         }
+
+        protected override void OnNavigatedFrom(System.Windows.Navigation.NavigationEventArgs e)
+        {
+            t3.Stop();
+        }
     }
 }

@@ -41,6 +41,8 @@ namespace Microsoft.Phone.Controls
         internal void RaiseLoaded() { Loaded?.Invoke(this, new RoutedEventArgs()); }
 
         protected internal virtual void OnBackKeyPress(CancelEventArgs e) { }
+
+        protected internal virtual void OnNavigatedFrom(NavigationEventArgs e) { }
     }
 
     public class PhoneApplicationFrame : UIElement
@@ -70,6 +72,7 @@ namespace Microsoft.Phone.Controls
                 string[] kv = pair.Split('=');
                 page.NavigationContext.QueryString[Uri.UnescapeDataString(kv[0])] = kv.Length > 1 ? Uri.UnescapeDataString(kv[1]) : "";
             }
+            (Content as PhoneApplicationPage)?.OnNavigatedFrom(new NavigationEventArgs());
             Content = page;
             Navigated?.Invoke(this, new NavigationEventArgs());
             page.RaiseLoaded();

@@ -22,6 +22,11 @@ namespace Scarambling.Tests
                 phone.Input("tap " + letter);
         }
 
+        static string Adjective(Phone phone)
+        {
+            return new[] { "caffeinated", "proud", "likes", "reading" }.Single(phone.Screen().Contains);
+        }
+
         static void Navigate(string uri)
         {
             var app = (App)System.Windows.Application.Current;
@@ -38,8 +43,13 @@ namespace Scarambling.Tests
             phone.Input("tap Help");
             Assert.IsType<Page3>(phone.Page);
             Assert.Contains("How to play", phone.Screen());
+            phone.Input("back");
+            Assert.IsType<MainPage>(phone.Page);
+            phone.Input("tap Help");
             phone.Input("tap Start");
             Assert.IsType<Page1>(phone.Page);
+            phone.Input("back");
+            Assert.IsType<MainPage>(phone.Page);
         }
 
         [Fact]
@@ -62,6 +72,7 @@ namespace Scarambling.Tests
             phone.Input("tap Submit");
             Assert.IsType<Page4>(phone.Page);
             phone.Input("back");
+            Assert.IsType<MainPage>(phone.Page);
         }
 
         [Fact]
@@ -72,7 +83,7 @@ namespace Scarambling.Tests
             phone.Input("tap Easy");
             TapWord(phone);
             phone.Input("tap Submit");
-            string adjective = new[] { "caffeinated", "proud", "likes", "reading" }.Single(phone.Screen().Contains);
+            string adjective = Adjective(phone);
 
             phone.Input("type quickly");
             phone.Input("tap Submit");
@@ -103,6 +114,25 @@ namespace Scarambling.Tests
             Assert.IsType<Page4>(phone.Page);
             Thread.Sleep(1500);
             Assert.IsType<MainPage>(phone.Page);
+        }
+
+        [Fact]
+        public void ALeftRoundsCountdownNoLongerLosesTheGame()
+        {
+            var phone = new Phone();
+            Navigate("/Page2.xaml?passvalue1=2");
+            TapWord(phone);
+            phone.Input("tap Submit");
+            phone.Input("type " + Adjective(phone));
+            phone.Input("tap Submit");
+            Thread.Sleep(2500);
+            Assert.IsType<Page5>(phone.Page);
+
+            Navigate("/Page2.xaml?passvalue1=1");
+            phone.Input("back");
+            Thread.Sleep(1500);
+            Assert.IsType<MainPage>(phone.Page);
+            Assert.DoesNotContain("Time up", screen.ToString());
         }
     }
 }
