@@ -13,13 +13,14 @@ namespace Scarambling.Tests
 
         public GameTests() { Console.SetOut(TextWriter.Synchronized(screen)); }
 
-        // The word whose letters Page2's five buttons show, tapped letter by letter.
-        static void TapWord(Phone phone)
+        // The word whose letters Page2's five buttons show, tapped letter by letter, then Submit.
+        static void TapWordAndSubmit(Phone phone)
         {
             var letters = phone.Screen().Split('\n').Select(l => l.Trim()).Where(l => l.Length == 3 && l[0] == '[').Select(l => l[1]);
             string word = new[] { "BETWEEN", "MESSAGE", "EXALT", "DOUSE", "PIANO" }.Single(w => !w.Except(letters).Any());
             foreach (char letter in word)
                 phone.Input("tap " + letter);
+            phone.Input("tap Submit");
         }
 
         static string Adjective(Phone phone)
@@ -68,8 +69,7 @@ namespace Scarambling.Tests
             Assert.Contains("wrong answer", screen.ToString());
             Assert.Contains("[Submit]\n\n", phone.Screen().Replace("\r", ""));
 
-            TapWord(phone);
-            phone.Input("tap Submit");
+            TapWordAndSubmit(phone);
             Assert.IsType<Page4>(phone.Page);
             phone.Input("back");
             Assert.IsType<MainPage>(phone.Page);
@@ -81,8 +81,7 @@ namespace Scarambling.Tests
             var phone = new Phone();
             phone.Input("tap Play");
             phone.Input("tap Easy");
-            TapWord(phone);
-            phone.Input("tap Submit");
+            TapWordAndSubmit(phone);
             string adjective = Adjective(phone);
 
             phone.Input("type quickly");
@@ -108,8 +107,7 @@ namespace Scarambling.Tests
             Assert.IsType<MainPage>(phone.Page);
 
             Navigate("/Page2.xaml?passvalue1=2");
-            TapWord(phone);
-            phone.Input("tap Submit");
+            TapWordAndSubmit(phone);
             Thread.Sleep(1000);
             Assert.IsType<Page4>(phone.Page);
             Thread.Sleep(1500);
@@ -121,8 +119,7 @@ namespace Scarambling.Tests
         {
             var phone = new Phone();
             Navigate("/Page2.xaml?passvalue1=2");
-            TapWord(phone);
-            phone.Input("tap Submit");
+            TapWordAndSubmit(phone);
             phone.Input("type " + Adjective(phone));
             phone.Input("tap Submit");
             Thread.Sleep(2500);
