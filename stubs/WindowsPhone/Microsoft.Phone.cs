@@ -79,13 +79,13 @@ namespace Microsoft.Phone.Controls
             return true;
         }
 
-        // The phone's Back key: false when the page neither cancels nor navigates, and so the app closes.
+        // The phone's Back key: unless the page cancels it, the default back runs, which with no journal kept here
+        // closes the app (false).
         public bool BackKeyPress()
         {
-            var page = (PhoneApplicationPage)Content;
             var e = new CancelEventArgs();
-            page.OnBackKeyPress(e);
-            return e.Cancel || Content != page;
+            ((PhoneApplicationPage)Content).OnBackKeyPress(e);
+            return e.Cancel;
         }
     }
 }

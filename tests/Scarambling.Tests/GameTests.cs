@@ -44,12 +44,12 @@ namespace Scarambling.Tests
             phone.Input("tap Help");
             Assert.IsType<Page3>(phone.Page);
             Assert.Contains("How to play", phone.Screen());
-            phone.Input("back");
+            Assert.True(phone.Input("back"));
             Assert.IsType<MainPage>(phone.Page);
             phone.Input("tap Help");
             phone.Input("tap Start");
             Assert.IsType<Page1>(phone.Page);
-            phone.Input("back");
+            Assert.True(phone.Input("back"));
             Assert.IsType<MainPage>(phone.Page);
         }
 
@@ -71,7 +71,7 @@ namespace Scarambling.Tests
 
             TapWordAndSubmit(phone);
             Assert.IsType<Page4>(phone.Page);
-            phone.Input("back");
+            Assert.True(phone.Input("back"));
             Assert.IsType<MainPage>(phone.Page);
         }
 
@@ -124,9 +124,11 @@ namespace Scarambling.Tests
             phone.Input("tap Submit");
             Thread.Sleep(2500);
             Assert.IsType<Page5>(phone.Page);
+            Assert.True(phone.Input("back"));
+            Assert.IsType<MainPage>(phone.Page);
 
             Navigate("/Page2.xaml?passvalue1=1");
-            phone.Input("back");
+            Assert.True(phone.Input("back"));
             Thread.Sleep(1500);
             Assert.IsType<MainPage>(phone.Page);
             Assert.DoesNotContain("Time up", screen.ToString());
