@@ -20,7 +20,7 @@ namespace Scarambling
 
         private void button1_Click(object sender, RoutedEventArgs e)
         {
-            NavigationService.Navigate(new Uri("/page1.xaml",UriKind.Relative));
+            NavigationService.Navigate(new Uri("/Page1.xaml",UriKind.Relative));
         }
 
         private void button2_Click(object sender, RoutedEventArgs e)

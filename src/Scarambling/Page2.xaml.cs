@@ -106,7 +106,7 @@ namespace Scarambling
                     if (t == "PIANO")
                     {
                         count++;
-                        NavigationService.Navigate(new Uri("/Page4.Xaml?passvalue1=" + value, UriKind.Relative));
+                        NavigationService.Navigate(new Uri("/Page4.xaml?passvalue1=" + value, UriKind.Relative));
                     }
                     else
                         MessageBox.Show("wrong answer");
