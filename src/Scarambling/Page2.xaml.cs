@@ -26,7 +26,6 @@ namespace Scarambling
 
         private void button6_Click(object sender, RoutedEventArgs e)
         {
-            string h = textBlock4.Text;
             textBlock4.Text = "";
         }
 
