@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Scarambling.Tests
 {
-    // The jobs, played through the example's phone as a player plays them; what the app shows goes to Console.
+    // The game, played through the example's phone as a player plays it; what the app shows goes to Console.
     public class GameTests
     {
         readonly StringWriter screen = new StringWriter();
